@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using UnityEngine.Rendering;
 using System.Collections.Generic;
 
 public static class ExtensionsTransform

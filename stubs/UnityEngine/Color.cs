@@ -1,0 +1,22 @@
+// Stand-in for the Unity engine: an RGBA colour.
+namespace UnityEngine
+{
+	public struct Color
+	{
+		public float r;
+		public float g;
+		public float b;
+		public float a;
+
+		public Color(float r, float g, float b, float a = 1f)
+		{
+			this.r = r;
+			this.g = g;
+			this.b = b;
+			this.a = a;
+		}
+
+		public static Color red => new Color(1f, 0f, 0f);
+		public static Color yellow => new Color(1f, 0.92f, 0.016f);
+	}
+}
