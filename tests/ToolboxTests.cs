@@ -2,11 +2,20 @@ using System;
 using System.Collections;
 using System.Reflection;
 using Toolbox;
+using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
 public class ToolboxTests
 {
+	[Fact]
+	public void DebugStringWrapsTheTextInItsTag()
+	{
+		Assert.Equal("<b>x</b>", DebugString.Bold("x"));
+		// The tag is RGB only: the alpha is dropped.
+		Assert.Equal("<color=#FF0000>x</color>", DebugString.Color("x", new Color(1f, 0f, 0f, 0.5f)));
+	}
+
 	[Fact]
 	public void RollingMeanCoversTheWindow()
 	{

@@ -18,7 +18,7 @@ namespace Toolbox
 
 		public static string RichText(string str, string open, string close)
 		{
-			return str;
+			return open + str + close;
 		}
 	}
 }
