@@ -22,28 +22,29 @@ public class BehaviourTests
 		}
 	}
 
-	private static void Frame(string method, Action press)
+	private static void Press(MouseLock mouseLock, Action press)
 	{
 		Input.mouseButtonsDown.Clear();
 		Input.keysDown.Clear();
 		press();
-		new GameObject("Lock").AddComponent<MouseLock>().gameObject.SendMessage(method);
+		mouseLock.gameObject.SendMessage("Update");
 	}
 
 	[Fact]
 	public void MouseLockFollowsClicksAndBackQuote()
 	{
 		EventSystem.current = null;
-		Frame("Update", () => Input.mouseButtonsDown.Add(0));
+		var mouseLock = new GameObject("MouseLock").AddComponent<MouseLock>();
+		Press(mouseLock, () => Input.mouseButtonsDown.Add(0));
 		Assert.Equal(CursorLockMode.Locked, Cursor.lockState);
 		Assert.False(Cursor.visible);
-		Frame("Update", () => Input.keysDown.Add(KeyCode.BackQuote));
+		Press(mouseLock, () => Input.keysDown.Add(KeyCode.BackQuote));
 		Assert.Equal(CursorLockMode.None, Cursor.lockState);
 		Assert.True(Cursor.visible);
 
 		// A click on UI leaves the cursor free.
 		new GameObject("EventSystem").AddComponent<EventSystem>().pointerOverGameObject = true;
-		Frame("Update", () => Input.mouseButtonsDown.Add(0));
+		Press(mouseLock, () => Input.mouseButtonsDown.Add(0));
 		Assert.Equal(CursorLockMode.None, Cursor.lockState);
 		EventSystem.current = null;
 	}

@@ -41,11 +41,16 @@ public class ExtensionsTests
 		Engine.Near(new Vector3(1f, 0f, 0f), body.Forward());
 	}
 
+	private static SphereCollider Ball()
+	{
+		return Body(Vector3.zero).gameObject.AddComponent<SphereCollider>();
+	}
+
 	[Fact]
 	public void ExplosionFallsOffFromTheSurfaceAndDrawsAMarker()
 	{
-		Rigidbody body = Body(Vector3.zero);
-		SphereCollider sphere = body.gameObject.AddComponent<SphereCollider>();
+		SphereCollider sphere = Ball();
+		Rigidbody body = sphere.GetComponent<Rigidbody>();
 		TextWriter standardOutput = Console.Out;
 		var output = new StringWriter();
 		Console.SetOut(output);
@@ -59,12 +64,14 @@ public class ExtensionsTests
 		Assert.Contains("(0.00, 0.00, -1.00) -> (0.00, 0.00, 0.00) #FF0000", output.ToString());
 
 		// The upward bias bends the push, which then turns the body about its surface point.
-		body = Body(Vector3.zero);
+		sphere = Ball();
+		body = sphere.GetComponent<Rigidbody>();
 		body.ApplyExplosionImpulse(sphere, 10f, new Vector3(0f, 0f, -4.5f), 10f, upwardsModifier: 4f);
 		Engine.Near(new Vector3(0f, 4.2426f, 4.2426f), body.velocity);
 		Engine.Near(new Vector3(2.1213f, 0f, 0f), body.angularVelocity);
 
-		body = Body(Vector3.zero);
+		sphere = Ball();
+		body = sphere.GetComponent<Rigidbody>();
 		body.ApplyExplosionImpulse(sphere, 10f, new Vector3(0f, 0f, -20f), 10f);
 		Engine.Near(Vector3.zero, body.velocity);
 	}
