@@ -21,9 +21,9 @@ public static class ExtensionsTransform
 
 	public static string GetChildPath(this Transform transform, Transform child)
 	{
-		var children = new List<Transform>(transform.GetComponentsInChildren<Transform>());
-		// The search includes inactive children, because GetComponentsInChildren is called without
-		// an active-only filter.
+		var children = new List<Transform>(transform.GetComponentsInChildren<Transform>(true));
+		// The search includes inactive children, because GetComponentsInChildren is asked to include
+		// them.
 		if (!children.Contains(child)) return null;
 
 		string path = string.Empty;

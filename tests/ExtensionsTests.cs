@@ -104,6 +104,8 @@ public class ExtensionsTests
 		Transform grandchild = new GameObject("Grandchild").transform;
 		grandchild.SetParent(child);
 		Assert.Equal("Child/Grandchild/", root.GetChildPath(grandchild));
+		child.gameObject.SetActive(false);
+		Assert.Equal("Child/Grandchild/", root.GetChildPath(grandchild));
 		Assert.Equal("", root.GetChildPath(root));
 		Assert.Null(root.GetChildPath(new GameObject("Stranger").transform));
 

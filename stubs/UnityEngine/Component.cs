@@ -18,13 +18,16 @@ namespace UnityEngine
 
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 
-		// This object's and every descendant's, depth first, this object first.
-		public T[] GetComponentsInChildren<T>()
+		// This object's and every descendant's, depth first, this object first; an inactive object's and
+		// its descendants' only when includeInactive is set.
+		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
 		{
-			var found = new List<T>(gameObject.components.OfType<T>());
+			var found = new List<T>();
+			if (!includeInactive && !gameObject.activeSelf) return found.ToArray();
+			found.AddRange(gameObject.components.OfType<T>());
 			foreach (Transform child in transform)
 			{
-				found.AddRange(child.GetComponentsInChildren<T>());
+				found.AddRange(child.GetComponentsInChildren<T>(includeInactive));
 			}
 			return found.ToArray();
 		}

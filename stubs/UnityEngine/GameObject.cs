@@ -18,6 +18,10 @@ namespace UnityEngine
 
 		public Transform transform { get; }
 
+		public bool activeSelf { get; private set; } = true;
+
+		public void SetActive(bool value) => activeSelf = value;
+
 		// As the engine does, a new component gets its Awake and then its OnEnable.
 		public T AddComponent<T>() where T : Component, new()
 		{
