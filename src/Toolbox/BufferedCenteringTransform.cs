@@ -70,15 +70,15 @@ namespace Toolbox
 			{
 				bufferedTargetForward = target.forward.PlanarXZ();
 			}
-			Vector3 a = bufferedTargetPosition + bufferedTargetForward.normalized * forwardOffset + Vector3.up * verticalOffset;
+			Vector3 desiredPosition = bufferedTargetPosition + bufferedTargetForward.normalized * forwardOffset + Vector3.up * verticalOffset;
 			// Unscaled time keeps the rig moving when timeScale is zero.
-			base.transform.position = Vector3.SmoothDamp(base.transform.position, a, ref velocity, smoothTime, float.PositiveInfinity, Time.unscaledDeltaTime);
-			Vector3 vector = (base.transform.position - bufferedTargetPosition).PlanarXZ();
+			base.transform.position = Vector3.SmoothDamp(base.transform.position, desiredPosition, ref velocity, smoothTime, float.PositiveInfinity, Time.unscaledDeltaTime);
+			Vector3 planarOffset = (base.transform.position - bufferedTargetPosition).PlanarXZ();
 			// LookRotation needs a nonzero direction, which is absent when the rig is straight
 			// above or below the anchor.
-			if (vector != Vector3.zero)
+			if (planarOffset != Vector3.zero)
 			{
-				base.transform.rotation = Quaternion.LookRotation(vector);
+				base.transform.rotation = Quaternion.LookRotation(planarOffset);
 			}
 		}
 

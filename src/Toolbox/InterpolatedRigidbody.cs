@@ -47,21 +47,21 @@ namespace Toolbox
 
 		public void Track(Vector3 position, Quaternion rotation)
 		{
-			Vector3 vector = Vector3.Lerp(rb.position, position, LerpTools.Exponential(translationSpeed, Time.fixedDeltaTime));
+			Vector3 nextPosition = Vector3.Lerp(rb.position, position, LerpTools.Exponential(translationSpeed, Time.fixedDeltaTime));
 			// This velocity carries the body to the lerped point in exactly one fixed step,
 			// leaving the motion to physics.
-			rb.velocity = (vector - rb.position) / Time.fixedDeltaTime;
-			Quaternion quaternion = Quaternion.LerpUnclamped(rb.rotation, rotation, LerpTools.Exponential(rotationSpeed, Time.fixedDeltaTime)) * Quaternion.Inverse(rb.rotation);
-			quaternion.ToAngleAxis(out var angle, out var axis);
+			rb.velocity = (nextPosition - rb.position) / Time.fixedDeltaTime;
+			Quaternion rotationStep = Quaternion.LerpUnclamped(rb.rotation, rotation, LerpTools.Exponential(rotationSpeed, Time.fixedDeltaTime)) * Quaternion.Inverse(rb.rotation);
+			rotationStep.ToAngleAxis(out var angle, out var axis);
 			if (useFlipPrevention)
 			{
-				float num = Quaternion.Angle(rb.rotation, rotation);
+				float angleToTarget = Quaternion.Angle(rb.rotation, rotation);
 				// If the step axis reverses while the target is still beyond the threshold, the
 				// step is negated so the body keeps turning its previous way.
-				if (Vector3.Dot(axis, previousRotationAxis) < 0f && num > (float)flipPreventionAngleThreshold)
+				if (Vector3.Dot(axis, previousRotationAxis) < 0f && angleToTarget > (float)flipPreventionAngleThreshold)
 				{
-					quaternion = Quaternion.LerpUnclamped(rb.rotation, rotation, -1f * LerpTools.Exponential(rotationSpeed, Time.fixedDeltaTime)) * Quaternion.Inverse(rb.rotation);
-					quaternion.ToAngleAxis(out angle, out axis);
+					rotationStep = Quaternion.LerpUnclamped(rb.rotation, rotation, -1f * LerpTools.Exponential(rotationSpeed, Time.fixedDeltaTime)) * Quaternion.Inverse(rb.rotation);
+					rotationStep.ToAngleAxis(out angle, out axis);
 				}
 				previousRotationAxis = axis;
 			}

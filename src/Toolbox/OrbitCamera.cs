@@ -73,10 +73,10 @@ namespace Toolbox
 			targetPosition.z = Target.position.z;
 			// Vertical lag is capped before smoothing: with maxYDistance 3, a target 5 below is
 			// snapped to 3 below, then eased by SmoothDamp.
-			float num = targetPosition.y - Target.position.y;
-			if (Mathf.Abs(num) > maxYDistance)
+			float yOffset = targetPosition.y - Target.position.y;
+			if (Mathf.Abs(yOffset) > maxYDistance)
 			{
-				targetPosition.y = Target.position.y + Mathf.Sign(num) * maxYDistance;
+				targetPosition.y = Target.position.y + Mathf.Sign(yOffset) * maxYDistance;
 			}
 			targetPosition.y = Mathf.SmoothDamp(targetPosition.y, Target.position.y, ref yVelocity, yFollowTime);
 			base.transform.position = targetPosition + orbitalPosition;
