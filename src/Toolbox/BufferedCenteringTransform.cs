@@ -72,13 +72,13 @@ namespace Toolbox
 			}
 			Vector3 desiredPosition = bufferedTargetPosition + bufferedTargetForward.normalized * forwardOffset + Vector3.up * verticalOffset;
 			// Unscaled time keeps the rig moving when timeScale is zero.
-			base.transform.position = Vector3.SmoothDamp(base.transform.position, desiredPosition, ref velocity, smoothTime, float.PositiveInfinity, Time.unscaledDeltaTime);
-			Vector3 planarOffset = (base.transform.position - bufferedTargetPosition).PlanarXZ();
+			transform.position = Vector3.SmoothDamp(transform.position, desiredPosition, ref velocity, smoothTime, float.PositiveInfinity, Time.unscaledDeltaTime);
+			Vector3 planarOffset = (transform.position - bufferedTargetPosition).PlanarXZ();
 			// LookRotation needs a nonzero direction, which is absent when the rig is straight
 			// above or below the anchor.
 			if (planarOffset != Vector3.zero)
 			{
-				base.transform.rotation = Quaternion.LookRotation(planarOffset);
+				transform.rotation = Quaternion.LookRotation(planarOffset);
 			}
 		}
 

@@ -28,11 +28,11 @@ namespace Toolbox
 			{
 				// Target must be assigned. The fraction is speed times deltaTime, capped at 1: at
 				// 8 and 60 fps, each frame closes about 13% of the gap.
-				base.transform.position = Vector3.Lerp(base.transform.position, Target.position, positionSpeed * Time.deltaTime);
+				transform.position = Vector3.Lerp(transform.position, Target.position, positionSpeed * Time.deltaTime);
 			}
 			if (interpolateMode == InterpolateMode.Rotation || interpolateMode == InterpolateMode.Both)
 			{
-				base.transform.rotation = Quaternion.Lerp(base.transform.rotation, Target.rotation, rotationSpeed * Time.deltaTime);
+				transform.rotation = Quaternion.Lerp(transform.rotation, Target.rotation, rotationSpeed * Time.deltaTime);
 			}
 		}
 	}

@@ -58,7 +58,7 @@ namespace Toolbox
 				float angleToTarget = Quaternion.Angle(rb.rotation, rotation);
 				// If the step axis reverses while the target is still beyond the threshold, the
 				// step is negated so the body keeps turning its previous way.
-				if (Vector3.Dot(axis, previousRotationAxis) < 0f && angleToTarget > (float)flipPreventionAngleThreshold)
+				if (Vector3.Dot(axis, previousRotationAxis) < 0f && angleToTarget > flipPreventionAngleThreshold)
 				{
 					rotationStep = Quaternion.LerpUnclamped(rb.rotation, rotation, -1f * LerpTools.Exponential(rotationSpeed, Time.fixedDeltaTime)) * Quaternion.Inverse(rb.rotation);
 					rotationStep.ToAngleAxis(out angle, out axis);

@@ -57,7 +57,7 @@ namespace Toolbox
 
 		private void LateUpdate()
 		{
-			if (!(Target == null) && autoResolveInLateUpdate)
+			if (Target != null && autoResolveInLateUpdate)
 			{
 				Resolve();
 			}
@@ -65,10 +65,10 @@ namespace Toolbox
 
 		protected void Resolve()
 		{
-			base.transform.rotation = Quaternion.Euler(currentRotation.y, currentRotation.x, 0f);
+			transform.rotation = Quaternion.Euler(currentRotation.y, currentRotation.x, 0f);
 			// Camera sits distance units behind its own facing and height units above the followed
 			// point; x and z track the target with no delay.
-			orbitalPosition = -base.transform.forward * distance + Vector3.up * height;
+			orbitalPosition = -transform.forward * distance + Vector3.up * height;
 			targetPosition.x = Target.position.x;
 			targetPosition.z = Target.position.z;
 			// Vertical lag is capped before smoothing: with maxYDistance 3, a target 5 below is
@@ -79,7 +79,7 @@ namespace Toolbox
 				targetPosition.y = Target.position.y + Mathf.Sign(yOffset) * maxYDistance;
 			}
 			targetPosition.y = Mathf.SmoothDamp(targetPosition.y, Target.position.y, ref yVelocity, yFollowTime);
-			base.transform.position = targetPosition + orbitalPosition;
+			transform.position = targetPosition + orbitalPosition;
 		}
 	}
 }

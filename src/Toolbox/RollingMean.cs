@@ -29,7 +29,7 @@ namespace Toolbox
 			{
 				valueAccumulator -= values.Dequeue();
 			}
-			Mean = valueAccumulator / (float)values.Count;
+			Mean = valueAccumulator / values.Count;
 		}
 	}
 }
