@@ -30,7 +30,7 @@ public static class Math2d
 
     public static float CounterClockwiseAngleRadians(Vector2 from, Vector2 to)
     {
-        if (from.magnitude < 0.0001f || to.magnitude < 0.0001f) throw new ArgumentException("Invalid vectors: at least one is equal to the zero vector");
+        if (from.magnitude < Epsilon.avg || to.magnitude < Epsilon.avg) throw new ArgumentException("Invalid vectors: at least one is equal to the zero vector");
         float dot = Vector2.Dot(from, to);
         float theta = Mathf.Atan2(from.x * to.y - from.y * to.x, dot);
         // Negative angles are shifted up so the result lies in [0, 2π).

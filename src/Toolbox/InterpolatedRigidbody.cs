@@ -65,8 +65,8 @@ namespace Toolbox
 				}
 				previousRotationAxis = axis;
 			}
-			// ToAngleAxis returns degrees; 0.017453292 is pi/180, which gives radians per second.
-			rb.angularVelocity = 0.017453292f * angle / Time.fixedDeltaTime * axis.normalized;
+			// ToAngleAxis returns degrees; Deg2Rad turns them into radians per second.
+			rb.angularVelocity = Mathf.Deg2Rad * angle / Time.fixedDeltaTime * axis.normalized;
 		}
 	}
 }

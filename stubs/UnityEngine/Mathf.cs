@@ -7,6 +7,7 @@ namespace UnityEngine
 	{
 		public const float PI = MathF.PI;
 		public const float Rad2Deg = 180f / MathF.PI;
+		public const float Deg2Rad = MathF.PI / 180f;
 
 		public static float Pow(float f, float p) => MathF.Pow(f, p);
 		public static float Atan2(float y, float x) => MathF.Atan2(y, x);
